@@ -1,0 +1,4 @@
+public interface ICollision
+{
+    void Collision(MyPhysics physics);
+}

@@ -1,0 +1,4 @@
+public interface IInteraction
+{
+    void Deactive();
+}

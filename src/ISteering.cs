@@ -1,0 +1,4 @@
+public interface ISteering
+{
+    void Begin(IControl control);
+}
