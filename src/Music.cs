@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 
 public class Music : MonoBehaviour
@@ -12,10 +13,9 @@ public class Music : MonoBehaviour
     private MusicLand[] music;
 
     /// <summary>
-    /// Holds a single slot, so it assumes the first music type only. The value is never updated
-    /// here, so it only ever excludes index -1.
+    /// The clip last played for each land music type (the types before Menu), -1 before the first.
     /// </summary>
-    private int[] lastPlayed = { -1 };
+    private int[] lastPlayed = Enumerable.Repeat(-1, (int)MusicType.Menu).ToArray();
 
     private void Awake()
     {
@@ -47,13 +47,13 @@ public class Music : MonoBehaviour
         {
             AudioClip[] clips = music[(int)musicType].audioClip;
             int rng;
-            // Retries until the pick differs from lastPlayed. A single-clip land still ends,
-            // because lastPlayed stays at -1.
+            // Retries until the pick differs from lastPlayed, unless the land has a single clip.
             do
             {
                 rng = UnityEngine.Random.Range(0, clips.Length);
             }
-            while (rng == lastPlayed[(int)musicType]);
+            while (clips.Length > 1 && rng == lastPlayed[(int)musicType]);
+            lastPlayed[(int)musicType] = rng;
             audioClip = clips[rng];
         }
         // Avoids restarting a track that is already playing.
