@@ -43,25 +43,25 @@ public class Map : MonoBehaviour
     {
         for (int i = 0; i < objectsInfoTemp.Length; i++)
         {
-            GameObject info = objectsInfoTemp[i];
-            ObjectInfo _info = objectsInfo[i];
+            GameObject prefab = objectsInfoTemp[i];
+            ObjectInfo objectInfo = objectsInfo[i];
             // An object destroyed since the last checkpoint stays gone after a reload.
-            if (!info)
+            if (!prefab)
             {
                 objectsInfo[i] = null;
                 continue;
             }
-            if (_info == null)
+            if (objectInfo == null)
             {
                 // Stops at the first empty slot, so later entries are not committed.
                 return;
             }
-            if (_info.prefab != info)
+            if (objectInfo.prefab != prefab)
             {
-                _info.prefab = info;
+                objectInfo.prefab = prefab;
                 // A swapped prefab drops its extra info, because that info belonged to the old
                 // object.
-                _info.nonstandardInfo = null;
+                objectInfo.nonstandardInfo = null;
             }
         }
         // Objects added to the roll before this checkpoint are no longer removed on a reload.
