@@ -70,12 +70,11 @@ public class Map : MonoBehaviour
 
     public void Destruction(GameObject gameObject)
     {
-        int s = 0;
         // Objects created by LoadObject have their index as their name. Any other object is
         // treated as a roll entry.
-        if (int.TryParse(gameObject.name, out s))
+        if (int.TryParse(gameObject.name, out int id))
         {
-            objectsInfoTemp[s] = null;
+            objectsInfoTemp[id] = null;
         }
         else
         {
