@@ -135,8 +135,7 @@ public class MyPhysics : MonoBehaviour
 
     public bool BoxCast(Vector2 vector, float distance)
     {
-        RaycastHit2D hit = Physics2D.BoxCast(transform.position, colliderSize, 0f, vector, distance, Info.general.layerObstacle);
-        return hit;
+        return Physics2D.BoxCast(transform.position, colliderSize, 0f, vector, distance, Info.general.layerObstacle);
     }
 
     public bool OnTheGround()
